@@ -85,7 +85,10 @@ public class Menu : MonoBehaviour {
 	}
 	
 	public void TwitterGeneralPost(){
-		
+		if(SocialNetInteraction.si!=null){
+			SocialNetInteraction.si.shareImg = GlobalAssets.ga.frintGameImg;
+			SocialNetInteraction.si.PostToAndroidTwitter();
+		}
 	}
 	
 	public void FBImagePost(){
@@ -172,7 +175,7 @@ public class Menu : MonoBehaviour {
 			yield return new WaitForSeconds(0.03f);
 		}
 		shadow.alpha = 1;
-		shareOfferScreen.SetActive(true);
+		shareOfferScreen.SetActive(false);
 		
 		Debug.Log("Made Screenshot");
 
@@ -217,7 +220,7 @@ public class Menu : MonoBehaviour {
 	}
 	
 	public void ShowLevelSlelection(){
-		
+		SmoothShow(lvlSlelectScreen);
 	}
 	
 	public void RestartGame(){
@@ -268,13 +271,13 @@ public class Menu : MonoBehaviour {
 
 	
 	/// <summary>
-	/// playedGame counts every call, including those ignored because a transition is running.
+	/// playedGame counts only the games started, not the calls ignored because a transition is running.
 	/// </summary>
 	public void StartGame(int lvl){
 		controlBtns.SetActive(true);
-		playedGame++;
 
 		if(process==false) {
+			playedGame++;
 			// passingLevel is lvl+1, so lvl 0 maps to designed level index 0, and lvl -1 gives 0,
 			// which starts a random game.
 			GameStatistics.gm.passingLevel = lvl+1;
@@ -290,6 +293,7 @@ public class Menu : MonoBehaviour {
 	public IEnumerator HidePreparation(){
 		
 		shadow.gameObject.SetActive(true);
+		process = true;
 		shadow.alpha = 0;
 		for(int i = 0; i<30; i++){
 			shadow.alpha = i*0.03f;

@@ -1,0 +1,4 @@
+/// <summary>
+/// What a menu element opens: a level or a screen.
+/// </summary>
+public enum ElementTarget { Level, Screen }
